@@ -3,9 +3,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form;
 using Volo.Abp.AspNetCore.Mvc.UI.RazorPages;
-using Volo.Abp.Auditing;
-using Volo.Abp.Timing;
-using Volo.Abp.ObjectExtending;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Zalvotia.Ics.ComponentManagement.Web.Pages.ComponentManagement.Componens.ComponentInfo.ViewModels

@@ -1,0 +1,9 @@
+namespace Zalvotia.Ics.ComponentManagement.Enums
+{
+    public enum ComponentInfoState
+    {
+        Producing,
+        Stored,
+        Shipped
+    }
+}

@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.ComponentManagement.Localization
+{
+    public class ComponentManagementResource
+    {
+    }
+}
